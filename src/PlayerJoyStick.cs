@@ -66,7 +66,7 @@ public class PlayerJoyStick : MonoBehaviour
 						}
 			
 						if (isJoyStickTouched && Input.touchCount > 0) {	
-								if (Input.GetTouch (0).position.x < Screen.width / 4) {
+								if (Input.GetTouch (touchToWatch).position.x < Screen.width / 4) {
 										joyTrans.position = moveJoyStick ();
 										moveHorseWithRotation ();
 								} else {
