@@ -16,6 +16,7 @@ public class AudioScript : MonoBehaviour
 	public AudioClip smallAttackClip;
 	public AudioClip runClip;
 	public AudioClip waterSplashClip;
+	public AudioClip crashClip;
 	public AudioClip HorseDeathClip;
 	public AudioClip ZebraDeathClip;
 	public AudioClip ElephantClip;
@@ -68,6 +69,7 @@ public class AudioScript : MonoBehaviour
 		tigerDeathSource = getAudioSource (tigerDeathClip,false,false,1f);
 		smallAttackSource = getAudioSource (smallAttackClip,false,false,1f);
 		runSource = getAudioSource (runClip,false,false,0.1f);
+		crashSource = getAudioSource (crashClip,false,false,1f);
 		waterSplashSource = getAudioSource (waterSplashClip,false,false,1f);
 		HowlingSource = getAudioSource (HowlingClip, false, false, 1f);
 		ElephantSource=getAudioSource (ElephantClip, false, false, 1f);
