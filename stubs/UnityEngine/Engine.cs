@@ -18,7 +18,7 @@ namespace UnityEngine
 			Time.deltaTime = deltaTime * Time.timeScale;
 			now += Time.deltaTime;
 			Input.NextFrame ();
-			MonoBehaviour[] all = objects.ToArray ().SelectMany (o => o.GetComponents<MonoBehaviour> ()).ToArray ();
+			MonoBehaviour[] all = objects.SelectMany (o => o.GetComponents<MonoBehaviour> ()).ToArray ();
 			foreach (MonoBehaviour b in all.Where (b => !b.awoken && b.gameObject.activeInHierarchy)) {
 				b.awoken = true;
 				b.Call ("Awake");
@@ -30,7 +30,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in all.Where (b => b.started && Runs (b)))
 				b.Call ("Update");
 			foreach (Coroutine c in coroutines.ToArray ())
-				if (!c.owner.gameObject.activeInHierarchy || now >= c.resumeAt - 1e-6 && !c.Resume ())
+				if (!c.owner.gameObject.activeInHierarchy || (now >= c.resumeAt - 1e-6 && !c.Resume ()))
 					coroutines.Remove (c);
 			foreach (MonoBehaviour b in all.Where (b => b.started && Runs (b)))
 				b.Call ("LateUpdate");
