@@ -146,7 +146,8 @@ namespace UnityEngine
 		static float Wrap (float angle)
 		{
 			angle %= 360;
-			return angle < 0 ? angle + 360 : angle;
+			// a tiny negative angle plus 360 rounds to 360 itself
+			return angle < 0 ? (angle + 360) % 360 : angle;
 		}
 
 		public Vector3 TransformDirection (Vector3 direction)
