@@ -25,7 +25,7 @@ public class HideClue : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col)
 	{
-		if(player.transform.root.tag == "Player" && counter==0)
+		if(col.transform.root.tag == "Player" && counter==0)
 			{
 
 			StartCoroutine (giveClueForSniff());

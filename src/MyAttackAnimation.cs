@@ -34,6 +34,7 @@ public class MyAttackAnimation : MonoBehaviour
 		
 		public void skipButtonCalled ()
 		{						
+				StopAllCoroutines ();
 				SideCamera.SetActive (false);
 				MainCamera.SetActive (true);
 				Controls.SetActive (true);
@@ -44,7 +45,7 @@ public class MyAttackAnimation : MonoBehaviour
 	
 		IEnumerator Normalizing ()
 		{
-				yield return new WaitForSeconds (Player.animation["attack"].length);	
+				yield return new WaitForSeconds (Player.animation["attackNail"].length);	
 				Skip.SetActive (false);
 				Time.timeScale = 1f;
 				AttackButton.SetActive (true);

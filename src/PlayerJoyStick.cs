@@ -16,6 +16,7 @@ public class PlayerJoyStick : MonoBehaviour
 		private Transform joyTrans;
 		public bool isJoyStickTouched = false;
 		private int touchToWatch = -1; //the array index of the touch we should be watching.
+		private int fingerId = -1; //its finger: the index shifts as other fingers lift.
 		private float distanceSpeed;
 	
 		private string[] AnimationClipsIdle;
@@ -53,6 +54,7 @@ public class PlayerJoyStick : MonoBehaviour
 														isJoyStickTouched = true;	
 														StaticVariables.isTouchPressed = true;
 														touchToWatch = i;
+														fingerId = Input.GetTouch (i).fingerId;
 														break;
 												}
 										}
@@ -66,7 +68,8 @@ public class PlayerJoyStick : MonoBehaviour
 						}
 			
 						if (isJoyStickTouched && Input.touchCount > 0) {	
-								if (Input.GetTouch (touchToWatch).position.x < Screen.width / 4) {
+								touchToWatch = System.Array.FindIndex (Input.touches, t => t.fingerId == fingerId);
+								if (touchToWatch >= 0 && Input.GetTouch (touchToWatch).position.x < Screen.width / 4) {
 										joyTrans.position = moveJoyStick ();
 										moveHorseWithRotation ();
 								} else {

@@ -84,10 +84,12 @@ public class PlayerTests : Scene
 	public void TouchJoystickHoldsItsOwnTouchInTheLeftQuarterAndStillInPause ()
 	{
 		PlayerJoyStick stick = Stick ();
-		Touch button = new Touch { position = new Vector2 (700, 300) };
+		Touch button = new Touch { position = new Vector2 (700, 300), fingerId = 1 };
 		Frame (button, Finger (0, 0, TouchPhase.Began));
 		Frame (button, Finger (0, 0.08f));
 		Assert.Equal ("run", player.animation.playing);
+		Frame (Finger (0, 0.08f));
+		Assert.True (stick.isJoyStickTouched);
 		Frame (button, Finger (0.2f, 0.08f));
 		Assert.False (stick.isJoyStickTouched);
 		Assert.Equal ("idle", player.animation.playing);
@@ -275,6 +277,7 @@ public class PlayerTests : Scene
 	{
 		HideClue hideClue = Clue ();
 		CharacterController controller = player.GetComponent<CharacterController> ();
+		Animated ("Bystander").GetComponent<CharacterController> ().Move (new Vector3 (0, 0, 5));
 		Assert.False (hideClue.suspect2.activeSelf);
 		controller.Move (new Vector3 (0, 0, 3.5f));
 		Assert.True (hideClue.buttons.activeSelf);

@@ -114,6 +114,11 @@ namespace UnityEngine
 			return coroutine;
 		}
 
+		public void StopAllCoroutines ()
+		{
+			Engine.coroutines.RemoveAll (c => c.owner == this);
+		}
+
 		public static void print (object message)
 		{
 			Debug.Log (message);
